@@ -1,0 +1,77 @@
+using MyMoviesBrowserLibrary;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+
+namespace TVManager
+{
+    /// <summary>
+    /// Interaction logic for ChooseSeriesWindow.xaml
+    /// </summary>
+    public partial class ChooseSeriesWindow : Window
+    {
+        /// <summary>
+        /// Carries the chosen series id, or 0 when the user cancels. This window never closes
+        /// itself after a choice, so the listener must close it.
+        /// </summary>
+        public event SeriesSelectedEvent SeriesSelected;
+        public List<Series> Series { get; set; }
+        public ChooseSeriesWindow()
+        {
+            InitializeComponent();
+            selectButton.Click += new RoutedEventHandler(selectButton_Click);
+            cancelButton.Click += new RoutedEventHandler(cancelButton_Click);
+            listingsListBox.MouseDoubleClick += new MouseButtonEventHandler(listingsListBox_MouseDoubleClick);
+            Loaded += new RoutedEventHandler(ChooseSeriesWindow_Loaded);
+        }
+
+        void listingsListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            SeriesSelected2();
+        }
+
+        void cancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            // 0 stands for no series chosen.
+            if (SeriesSelected != null)
+                SeriesSelected(this,0);
+        }
+
+        void selectButton_Click(object sender, RoutedEventArgs e)
+        {
+            SeriesSelected2();
+        }
+
+        private void SeriesSelected2()
+        {
+            Series series = listingsListBox.SelectedItem as Series;
+            if (series == null)
+                return;
+
+            if (SeriesSelected != null)
+                SeriesSelected(this, series.SeriesId);
+        }
+
+        void ChooseSeriesWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Series must be set before the window loads. With a single entry the choice is made
+            // at once, without showing the list.
+            if (Series.Count == 0)
+            {
+                Close();
+                return;
+            }
+
+            if (Series.Count == 1)
+            {
+                if (SeriesSelected != null)
+                    SeriesSelected(this,Series.First().SeriesId);
+                return;
+            }
+
+            listingsListBox.ItemsSource = Series;
+            
+        }
+    }
+}
