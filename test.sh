@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# Builds everything, starts the stand-ins under stubs/ on this machine, runs the tests, stops them.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build MyMoviesBrowser.sln -v q -nologo
+work=$(mktemp -d)
+export XDG_CONFIG_HOME="$work/config" MONO_IOMAP=all
+pids=()
+trap 'kill "${pids[@]}" 2>/dev/null || true; rm -rf "$work"' EXIT
+start() { # name, ready pattern, command...
+    local name=$1 ready=$2; shift 2
+    "$@" > "$work/$name.log" 2>&1 &
+    pids+=($!)
+    for _ in $(seq 100); do grep -q "$ready" "$work/$name.log" && return; sleep 0.2; done
+    cat "$work/$name.log"; exit 1
+}
+start sql "TDS port" dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll "$work/sql" \
+    004_MyMoviesBrowserLibrary/src/MyMoviesBrowser.sql stubs/SqlServer/MyMovies.sql
+dotnet test tests/Tests.csproj --no-build -nologo "$@" || { cat "$work/sql.log"; exit 1; }
