@@ -107,6 +107,7 @@ class Session
         }
         catch (EndOfStreamException) { }
         catch (IOException) { }
+        catch (Exception e) { Console.Error.WriteLine(e); }
         finally
         {
             transaction?.Dispose();
@@ -247,9 +248,10 @@ class Session
                     if (statements[i].Contains(name))
                         command.Parameters.AddWithValue(name, value ?? DBNull.Value);
                 using var reader = command.ExecuteReader();
+                if (Environment.GetEnvironmentVariable("SQLTRACE") != null) Console.Error.WriteLine($"{statements[i]} [{string.Join(",", parameters.Select(p => p.Name + "=" + p.Value))}] fields={reader.FieldCount} affected={reader.RecordsAffected}");
                 if (reader.FieldCount == 0)
                 {
-                    response.Done((ushort)(more | 0x10), reader.RecordsAffected);
+                    response.Done((ushort)(more | 0x10), reader.RecordsAffected, 0xC5);
                     continue;
                 }
                 var rows = new List<object[]>();
@@ -316,7 +318,8 @@ class Tokens
     public Tokens Int64(long v) { Span<byte> s = stackalloc byte[8]; BinaryPrimitives.WriteInt64LittleEndian(s, v); buffer.Write(s); return this; }
     public byte[] ToArray() => buffer.ToArray();
 
-    public void Done(ushort status, long count) => Byte(0xFD).UInt16(status).UInt16(0xC1).Int64(count);
+    // curcmd 0xC1 marks a SELECT; SqlClient counts affected rows only from other commands (0xC5: UPDATE).
+    public void Done(ushort status, long count, int command = 0xC1) => Byte(0xFD).UInt16(status).UInt16(command).Int64(count);
 
     public void Error(string message)
     {
@@ -419,6 +422,15 @@ class TdsReader
                 if (bytes == null) return null;
                 if (!text) return bytes;
                 return type is 0xE7 or 0xEF ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
+            }
+            case 0x23: case 0x63: case 0x22:
+            {
+                Int32();
+                if (type != 0x22) Take(5);
+                int length = Int32();
+                if (length == -1) return null;
+                byte[] bytes = Take(length);
+                return type == 0x22 ? bytes : type == 0x63 ? Encoding.Unicode.GetString(bytes) : Encoding.Latin1.GetString(bytes);
             }
             default: throw new NotSupportedException($"parameter type 0x{type:X2}");
         }
