@@ -81,24 +81,24 @@ namespace Tests
         [Fact]
         public void SimilarTrailersShareAGenreAndComeUnwatchedFirst()
         {
-            Db.Context();
-            string genre = "Genre" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // Only this test's trailers carry a genre; the film's "Suspense/Thriller" is matched as "Thriller".
+            Db.Context().ExecuteCommand("delete from MovieTrailer_Genres");
             var myMovies = MyMoviesBusiness.GetNewMyMoviesDataContext();
             var title = new Title { nvcName = "Film", SortTitle = "Film" };
             var thriller = new MyMoviesBrowserLibrary.MyMovies.Genre { nvcName = "Suspense/Thriller" };
-            var own = new MyMoviesBrowserLibrary.MyMovies.Genre { nvcName = genre };
+            var own = new MyMoviesBrowserLibrary.MyMovies.Genre { nvcName = "Documentary" };
             myMovies.Titles.InsertOnSubmit(title);
             myMovies.Genres.InsertAllOnSubmit(new[] { thriller, own });
             myMovies.SubmitChanges();
             myMovies.TitleGenres.InsertAllOnSubmit(new[] { new TitleGenre { intTitle = title.intId, intGenre = thriller.intId }, new TitleGenre { intTitle = title.intId, intGenre = own.intId } });
             myMovies.SubmitChanges();
 
-            // Three trailers of the film's own genre: two watched, one not; each folder holds trailer files.
+            // Three trailers of the film's genre: two watched, one not; each folder holds trailer files.
             string[] folders = new string[3];
             for (int i = 0; i < 3; i++)
             {
                 folders[i] = Db.TempFolder();
-                File.WriteAllText(Path.Combine(folders[i], "movie.xml"), Db.MovieXml(new Random().Next(100000, 900000), "Similar " + i, "R", "Di " + i, new[] { genre }, new string[0]));
+                File.WriteAllText(Path.Combine(folders[i], "movie.xml"), Db.MovieXml(new Random().Next(100000, 900000), "Similar " + i, "R", "Di " + i, new[] { "Thriller" }, new string[0]));
                 MovieTrailer t = MyMoviesBrowserBusiness.ImportFolder(folders[i]);
                 MyMoviesBrowserBusiness.MarkTrailerAsWatched(t, i > 0);
             }
