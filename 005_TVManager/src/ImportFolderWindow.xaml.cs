@@ -129,6 +129,7 @@ namespace TVManager
             List<Series> series = bl.SearchForSeries(folder.Name);
             if (series.Count == 0) //not found, nothing we can do
             {
+                ProcessQueue();
             }
             else if (series.Count == 1)
             {//just one returned, might as well add it
