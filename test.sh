@@ -15,7 +15,7 @@ start() { # name, ready pattern, command...
     cat "$work/$name.log"; exit 1
 }
 start sql "TDS port" dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll "$work/sql" \
-    004_MyMoviesBrowserLibrary/src/MyMoviesBrowser.sql stubs/SqlServer/MyMovies.sql
+    004_MyMoviesBrowserLibrary/src/MyMoviesBrowser.sql stubs/SqlServer/MyMovies.sql stubs/data/MyMovies.sample.sql
 start web "http_proxy=" dotnet stubs/WebServices/bin/Debug/net10.0/WebServices.dll stubs/data
 export http_proxy=$(grep -o 'http://127.0.0.1:[0-9]*' "$work/web.log")
 dotnet test tests/Tests.csproj --no-build -nologo "$@" || { cat "$work/sql.log" "$work/web.log"; exit 1; }

@@ -13,6 +13,11 @@ namespace Tests
             return MyMoviesBrowserBusiness.GetNewMyMoviesBrowserDataContext();
         }
 
+        /// <summary>The project's root folder, where the sample rows' relative folders start.</summary>
+        public static string Root => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+
+        public static string Sample(string path) => Path.Combine(Root, "stubs", "data", path);
+
         public static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "mmb-" + Guid.NewGuid().ToString("N"));

@@ -23,14 +23,12 @@ namespace Tests
             return target;
         }
 
-        static string Sample(string path) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "data", path);
-
         /// <summary>Imports a copy of the sample folder as ImportFolderWindow does, choosing the first search result.</summary>
         static (TVManagerBusinessLayer, string) Import(string name)
         {
             Db.Context();
             var bl = new TVManagerBusinessLayer();
-            string folder = CopyOf(Sample("tv/" + name));
+            string folder = CopyOf(Db.Sample("tv/" + name));
             Series found = bl.SearchForSeries(new DirectoryInfo(folder).Name).First();
             if (bl.AddSeries(found.SeriesId, folder) != null)
                 bl.UpdateEpisodeFiles(found.SeriesId);

@@ -17,7 +17,7 @@ namespace MyMoviesBrowser
 		private MyMoviesDataContext ctx;
 		private String serverName;
 
-		private List<String> parentalRatings = new List<String>(new String[] { "", "Not Rated", "G", "PG", "PG-13", "NC-17", "R" });
+		internal static List<String> parentalRatings = new List<String>(new String[] { "", "Not Rated", "G", "PG", "PG-13", "NC-17", "R" });
 
 		public MyMoviesData()
 		{
@@ -178,6 +178,30 @@ namespace MyMoviesBrowser
 			menu.AddCommand("MPAA Ratings", 3);//MovieMenu(Id 3)
 			menu.AddCommand("Ratings", 4);//MovieMenu(Id 4)
 			menu.AddCommand("Series", 5);//MovieMenu(Id 5)
+		}
+
+		public void AddSubMenuCommands(MovieMenu menu)
+		{
+			// Each entry's id is what SelectionInvoked looks the titles up by.
+			switch (menu.chosenOption)
+			{
+				case 1: // Categories
+					foreach (Category c in ctx.Categories.OrderBy(c => c.nvcName)) menu.AddCommand(c.nvcName, c.intId);
+					break;
+				case 2: // Genres
+					foreach (Genre g in ctx.Genres.OrderBy(g => g.nvcName)) menu.AddCommand(g.nvcName, g.intId);
+					break;
+				case 3: // Parental rating: the position in the list
+					for (int i = 1; i < parentalRatings.Count; i++) menu.AddCommand(parentalRatings[i], i);
+					break;
+				case 4: // Ratings
+					foreach (int r in ctx.Titles.Where(t => t.intRating != null).Select(t => t.intRating.Value).Distinct().OrderByDescending(r => r)) menu.AddCommand(r.ToString(), r);
+					break;
+				case 5: // Series: the titles linked to others
+					var linked = ctx.TitleSeries.Select(t => t.intTitle);
+					foreach (Title t in ctx.Titles.Where(t => linked.Contains(t.intId)).OrderBy(t => t.SortTitle)) menu.AddCommand(t.nvcName, t.intId);
+					break;
+			}
 		}
 
 		public void SelectionInvoked(MovieMenu menu, Object data)

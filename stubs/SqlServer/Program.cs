@@ -1,6 +1,7 @@
 // Stand-in for SQL Server (instance MYMOVIES): answers the SQL Server Browser lookup on UDP 1434
 // and speaks enough TDS for Mono's SqlClient and LINQ to SQL, running the statements on SQLite.
-// Usage: SqlServer <data folder> <schema script>...  (a catalog is named after its script file)
+// Usage: SqlServer <data folder> <script>...  (a script belongs to the catalog its file name starts with, as
+// MyMovies.sql and MyMovies.sample.sql; a new catalog runs its scripts in the order given)
 using System.Buffers.Binary;
 using System.Globalization;
 using System.Net;
@@ -11,7 +12,7 @@ using Microsoft.Data.Sqlite;
 class Program
 {
     static string dataFolder = "";
-    static readonly Dictionary<string, string> schemas = new(StringComparer.OrdinalIgnoreCase);
+    static readonly Dictionary<string, List<string>> scripts = new(StringComparer.OrdinalIgnoreCase);
     static readonly object createLock = new();
     static readonly byte[] collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
@@ -20,7 +21,11 @@ class Program
         dataFolder = Path.GetFullPath(args[0]);
         Directory.CreateDirectory(dataFolder);
         foreach (string script in args.Skip(1))
-            schemas[Path.GetFileNameWithoutExtension(script)] = File.ReadAllText(script);
+        {
+            string catalog = Path.GetFileName(script).Split('.')[0];
+            if (!scripts.ContainsKey(catalog)) scripts[catalog] = new List<string>();
+            scripts[catalog].Add(File.ReadAllText(script));
+        }
 
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -58,8 +63,8 @@ class Program
             var connection = new SqliteConnection($"Data Source={file};Default Timeout=30");
             connection.Open();
             Execute(connection, "PRAGMA journal_mode=WAL");
-            if (create && schemas.TryGetValue(name, out string? script))
-                foreach (string statement in Translator.Schema(script))
+            if (create && scripts.TryGetValue(name, out List<string>? catalogScripts))
+                foreach (string statement in catalogScripts.SelectMany(Translator.Schema))
                     Execute(connection, statement);
             return connection;
         }
