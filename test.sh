@@ -4,7 +4,8 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build MyMoviesBrowser.sln -v q -nologo
 work=$(mktemp -d)
-export XDG_CONFIG_HOME="$work/config" MONO_IOMAP=all
+mkdir -p "$work/tmp"
+export XDG_CONFIG_HOME="$work/config" TMPDIR="$work/tmp"
 pids=()
 trap 'kill "${pids[@]}" 2>/dev/null || true; rm -rf "$work"' EXIT
 start() { # name, ready pattern, command...

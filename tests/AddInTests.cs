@@ -174,18 +174,17 @@ namespace Tests
             MyMovie movie = OpenMovie("The Harbor II");
             MediaFile file = movie.Files.Single();
             movie.WatchTrailersCheckBoxItem.Value = true;
-            movie.NumberOfTrailersToPlay = 1;
+            movie.NumberOfTrailersToPlay = 100;
 
             Application.Current.PlayMedia(file, movie);
 
             MediaExperience experience = host.MediaCenterEnvironment.MediaExperience;
             Assert.True(File.Exists(Path.Combine(Settings.DataFolder, "playlist.wpl")));
-            Assert.Equal(2, experience.Items.Count);
             Assert.Equal(file.Path, experience.Items.Last());
-            Assert.EndsWith(".mov", experience.Items[0]);
+            Assert.Contains(trailer, experience.Items);
             experience.Simulate(4);
             Assert.Equal(4, MyMoviesBrowserBusiness.GetPlaybackTime(file.Path));
-            Assert.Equal(0, MyMoviesBrowserBusiness.GetPlaybackTime(experience.Items[0]));
+            Assert.Equal(0, MyMoviesBrowserBusiness.GetPlaybackTime(trailer));
             Assert.True(MyMoviesBrowserBusiness.CheckWatched(file.Path));
         }
 

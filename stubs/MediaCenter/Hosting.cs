@@ -32,7 +32,6 @@ namespace Microsoft.MediaCenter.Hosting
 
         public string CurrentSource { get { return history.Peek().Key; } }
         public IDictionary<string, object> CurrentProperties { get { return history.Peek().Value; } }
-        public int Depth { get { return history.Count; } }
 
         public void GoToPage(string source, IDictionary<string, object> uiProperties)
         {

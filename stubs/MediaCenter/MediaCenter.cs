@@ -50,8 +50,6 @@ namespace Microsoft.MediaCenter
 
         public MediaTransport Transport { get { return transport; } }
         public IDictionary<string, object> MediaMetadata { get { return metadata; } }
-        public bool IsFullScreen { get; private set; }
-        public MediaType MediaType { get; private set; }
 
         /// <summary>Set when media was loaded and has not been played through yet.</summary>
         public bool Loaded { get; private set; }
@@ -61,12 +59,10 @@ namespace Microsoft.MediaCenter
 
         public void GoToFullScreen()
         {
-            IsFullScreen = true;
         }
 
         internal void Load(MediaType mediaType, string media)
         {
-            MediaType = mediaType;
             playlist = media.EndsWith(".wpl", StringComparison.OrdinalIgnoreCase);
             items = playlist ? XDocument.Load(media).Descendants("media").Select(m => (string)m.Attribute("src")).ToList() : new List<string> { media };
             transport.Rewind();

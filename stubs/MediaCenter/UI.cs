@@ -89,12 +89,6 @@ namespace Microsoft.MediaCenter.UI
                 }
             }
         }
-
-        public void Submit()
-        {
-            if (Submitted != null)
-                Submitted(this, EventArgs.Empty);
-        }
     }
 
     public class IntRangedValue : ModelItem

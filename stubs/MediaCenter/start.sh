@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")/../.."
 dotnet build MyMoviesBrowser.sln -v q -nologo > /dev/null
 work=$(mktemp -d)
-export XDG_CONFIG_HOME="$work/config" MONO_IOMAP=all
+export XDG_CONFIG_HOME="$work/config"
 mkdir -p "$XDG_CONFIG_HOME/MyMoviesBrowser"
 cat > "$XDG_CONFIG_HOME/MyMoviesBrowser/Settings.xml" <<'XML'
 <?xml version="1.0"?>
