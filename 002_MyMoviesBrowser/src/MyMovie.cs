@@ -29,7 +29,6 @@ namespace MyMoviesBrowser
         public string SortTitle { get { return MovieTitle.SortTitle ?? MovieTitle.nvcName; } }
         public DateTime? ReleaseDate { get { return MovieTitle.datReleaseDate; } }
         public string Studio { get { return MovieTitle.nvcStudio; } }
-        public string Overview { get { return MovieTitle.nvcDescription; } }
 
         /// <summary>
         /// The parental rating, by its number in MyMoviesData's list.

@@ -73,8 +73,7 @@ CREATE TABLE Series (
     SeriesName nvarchar(200) NULL,
     FolderLocation nvarchar(500) NULL,
     FirstAired datetime NULL,
-    Runtime int NULL,
-    Overview nvarchar(4000) NULL
+    Runtime int NULL
 )
 GO
 CREATE TABLE Series_Genres (
@@ -117,8 +116,6 @@ CREATE TABLE Banners (
     SeriesId int NOT NULL,
     BannerPath nvarchar(500) NULL,
     BannerType nvarchar(50) NULL,
-    BannerType2 nvarchar(50) NULL,
-    Season int NULL,
-    Language nvarchar(10) NULL
+    Season int NULL
 )
 GO

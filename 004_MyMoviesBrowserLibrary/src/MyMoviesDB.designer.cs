@@ -1935,8 +1935,6 @@ namespace MyMoviesBrowserLibrary {
 		
 		private System.Nullable<int> _Runtime;
 		
-		private string _Overview;
-		
 		private EntitySet<Series_Genre> _Series_Genres;
 		
 		private EntitySet<Series_Person> _Series_Persons;
@@ -2042,24 +2040,6 @@ namespace MyMoviesBrowserLibrary {
 					this.SendPropertyChanging();
 					this._Runtime = value;
 					this.SendPropertyChanged("Runtime");
-				}
-			}
-		}
-
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Overview", DbType="NVarChar(4000)", UpdateCheck=UpdateCheck.Never)]
-		public string Overview
-		{
-			get
-			{
-				return this._Overview;
-			}
-			set
-			{
-				if ((this._Overview != value))
-				{
-					this.SendPropertyChanging();
-					this._Overview = value;
-					this.SendPropertyChanged("Overview");
 				}
 			}
 		}
@@ -3148,11 +3128,7 @@ namespace MyMoviesBrowserLibrary {
 		
 		private string _BannerType;
 		
-		private string _BannerType2;
-		
 		private System.Nullable<int> _Season;
-		
-		private string _Language;
 		
 		private EntitySet<Banner_Color> _Banner_Colors;
 		
@@ -3240,24 +3216,6 @@ namespace MyMoviesBrowserLibrary {
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BannerType2", DbType="NVarChar(50)", UpdateCheck=UpdateCheck.Never)]
-		public string BannerType2
-		{
-			get
-			{
-				return this._BannerType2;
-			}
-			set
-			{
-				if ((this._BannerType2 != value))
-				{
-					this.SendPropertyChanging();
-					this._BannerType2 = value;
-					this.SendPropertyChanged("BannerType2");
-				}
-			}
-		}
-
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Season", DbType="Int", UpdateCheck=UpdateCheck.Never)]
 		public System.Nullable<int> Season
 		{
@@ -3272,24 +3230,6 @@ namespace MyMoviesBrowserLibrary {
 					this.SendPropertyChanging();
 					this._Season = value;
 					this.SendPropertyChanged("Season");
-				}
-			}
-		}
-
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Language", DbType="NVarChar(10)", UpdateCheck=UpdateCheck.Never)]
-		public string Language
-		{
-			get
-			{
-				return this._Language;
-			}
-			set
-			{
-				if ((this._Language != value))
-				{
-					this.SendPropertyChanging();
-					this._Language = value;
-					this.SendPropertyChanged("Language");
 				}
 			}
 		}

@@ -78,8 +78,7 @@ namespace MyMoviesBrowserLibrary
             {
                 SeriesId = (int)x.Element("seriesid"),
                 SeriesName = (string)x.Element("SeriesName"),
-                FirstAired = ParseDate(x.Element("FirstAired")),
-                Overview = (string)x.Element("Overview")
+                FirstAired = ParseDate(x.Element("FirstAired"))
             }).ToList();
         }
 
@@ -124,7 +123,6 @@ namespace MyMoviesBrowserLibrary
             series.FolderLocation = folderLocation;
             series.FirstAired = ParseDate(xSeries.Element("FirstAired"));
             series.Runtime = ParseInt(xSeries.Element("Runtime"));
-            series.Overview = (string)xSeries.Element("Overview");
             OnDataUpdated(String.Format("Updating {0}", series.SeriesName));
 
             foreach (string genreName in Split((string)xSeries.Element("Genre")))
@@ -202,9 +200,7 @@ namespace MyMoviesBrowserLibrary
                     }
                     banner.BannerPath = (string)xBanner.Element("BannerPath");
                     banner.BannerType = (string)xBanner.Element("BannerType");
-                    banner.BannerType2 = (string)xBanner.Element("BannerType2");
                     banner.Season = ParseInt(xBanner.Element("Season"));
-                    banner.Language = (string)xBanner.Element("Language");
                     banner.Series = series;
                 }
             }

@@ -4,12 +4,10 @@ CREATE TABLE tblTitles (
     intId int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     nvcName nvarchar(250) NULL,
     SortTitle nvarchar(250) NULL,
-    nvcDescription nvarchar(4000) NULL,
     nvcStudio nvarchar(250) NULL,
     nvcFolder nvarchar(500) NULL,
     intCertification int NULL,
     intRating int NULL,
-    intRuntime int NULL,
     datAdded datetime NULL,
     datReleaseDate datetime NULL,
     Watched bit NOT NULL DEFAULT 0

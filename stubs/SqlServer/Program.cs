@@ -253,7 +253,6 @@ class Session
                     if (statements[i].Contains(name))
                         command.Parameters.AddWithValue(name, value ?? DBNull.Value);
                 using var reader = command.ExecuteReader();
-                if (Environment.GetEnvironmentVariable("SQLTRACE") != null) Console.Error.WriteLine($"{statements[i]} [{string.Join(",", parameters.Select(p => p.Name + "=" + p.Value))}] fields={reader.FieldCount} affected={reader.RecordsAffected}");
                 if (reader.FieldCount == 0)
                 {
                     response.Done((ushort)(more | 0x10), reader.RecordsAffected, 0xC5);

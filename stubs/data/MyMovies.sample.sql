@@ -1,11 +1,11 @@
 -- Sample rows of the MyMovies catalog for the add-in (folders relative to the project root).
-INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcDescription, nvcStudio, nvcFolder, intCertification, intRating, intRuntime, datAdded, datReleaseDate, Watched) VALUES (1, 'The Harbor', 'Harbor, The', 'The sample film The Harbor.', 'Coast Films', 'stubs/data/movies/The Harbor', 4, 8, 100, '2009-01-05 20:00:00.000', '2008-05-01 00:00:00.000', 0)
+INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcStudio, nvcFolder, intCertification, intRating, datAdded, datReleaseDate, Watched) VALUES (1, 'The Harbor', 'Harbor, The', 'Coast Films', 'stubs/data/movies/The Harbor', 4, 8, '2009-01-05 20:00:00.000', '2008-05-01 00:00:00.000', 0)
 GO
-INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcDescription, nvcStudio, nvcFolder, intCertification, intRating, intRuntime, datAdded, datReleaseDate, Watched) VALUES (2, 'Apples and Oranges', 'Apples and Oranges', 'The sample film Apples and Oranges.', 'Fruit Pictures', 'stubs/data/movies/Apples and Oranges', 2, 6, 100, '2009-01-05 21:30:00.000', '2007-11-20 00:00:00.000', 1)
+INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcStudio, nvcFolder, intCertification, intRating, datAdded, datReleaseDate, Watched) VALUES (2, 'Apples and Oranges', 'Apples and Oranges', 'Fruit Pictures', 'stubs/data/movies/Apples and Oranges', 2, 6, '2009-01-05 21:30:00.000', '2007-11-20 00:00:00.000', 1)
 GO
-INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcDescription, nvcStudio, nvcFolder, intCertification, intRating, intRuntime, datAdded, datReleaseDate, Watched) VALUES (3, 'The Harbor II', 'Harbor II, The', 'The sample film The Harbor II.', 'Coast Films', 'stubs/data/movies/The Harbor II', 4, 7, 100, '2009-02-10 19:00:00.000', NULL, 0)
+INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcStudio, nvcFolder, intCertification, intRating, datAdded, datReleaseDate, Watched) VALUES (3, 'The Harbor II', 'Harbor II, The', 'Coast Films', 'stubs/data/movies/The Harbor II', 4, 7, '2009-02-10 19:00:00.000', NULL, 0)
 GO
-INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcDescription, nvcStudio, nvcFolder, intCertification, intRating, intRuntime, datAdded, datReleaseDate, Watched) VALUES (4, 'Zebra Crossing', 'Zebra Crossing', 'The sample film Zebra Crossing.', 'Stripe Studio', 'stubs/data/movies/Zebra Crossing', 6, NULL, 100, '2008-12-24 10:00:00.000', '2008-05-01 00:00:00.000', 0)
+INSERT INTO tblTitles (intId, nvcName, SortTitle, nvcStudio, nvcFolder, intCertification, intRating, datAdded, datReleaseDate, Watched) VALUES (4, 'Zebra Crossing', 'Zebra Crossing', 'Stripe Studio', 'stubs/data/movies/Zebra Crossing', 6, NULL, '2008-12-24 10:00:00.000', '2008-05-01 00:00:00.000', 0)
 GO
 INSERT INTO tblGenres (intId, nvcName) VALUES (1, 'Drama')
 GO

@@ -74,8 +74,6 @@ namespace MyMoviesBrowserLibrary.MyMovies {
 		
 		private string _SortTitle;
 		
-		private string _nvcDescription;
-		
 		private string _nvcStudio;
 		
 		private string _nvcFolder;
@@ -83,8 +81,6 @@ namespace MyMoviesBrowserLibrary.MyMovies {
 		private System.Nullable<int> _intCertification;
 		
 		private System.Nullable<int> _intRating;
-		
-		private System.Nullable<int> _intRuntime;
 		
 		private System.Nullable<System.DateTime> _datAdded;
 		
@@ -147,24 +143,6 @@ namespace MyMoviesBrowserLibrary.MyMovies {
 					this.SendPropertyChanging();
 					this._SortTitle = value;
 					this.SendPropertyChanged("SortTitle");
-				}
-			}
-		}
-
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_nvcDescription", DbType="NVarChar(4000)", UpdateCheck=UpdateCheck.Never)]
-		public string nvcDescription
-		{
-			get
-			{
-				return this._nvcDescription;
-			}
-			set
-			{
-				if ((this._nvcDescription != value))
-				{
-					this.SendPropertyChanging();
-					this._nvcDescription = value;
-					this.SendPropertyChanged("nvcDescription");
 				}
 			}
 		}
@@ -237,24 +215,6 @@ namespace MyMoviesBrowserLibrary.MyMovies {
 					this.SendPropertyChanging();
 					this._intRating = value;
 					this.SendPropertyChanged("intRating");
-				}
-			}
-		}
-
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intRuntime", DbType="Int", UpdateCheck=UpdateCheck.Never)]
-		public System.Nullable<int> intRuntime
-		{
-			get
-			{
-				return this._intRuntime;
-			}
-			set
-			{
-				if ((this._intRuntime != value))
-				{
-					this.SendPropertyChanging();
-					this._intRuntime = value;
-					this.SendPropertyChanged("intRuntime");
 				}
 			}
 		}
