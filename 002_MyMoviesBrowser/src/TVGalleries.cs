@@ -14,7 +14,7 @@ namespace MyMoviesBrowser
             Description = Path.GetFileName(folder.TrimEnd(Path.DirectorySeparatorChar));
             foreach (Series series in Directory.GetDirectories(folder).Select(d => new Series(d)).OrderBy(s => s.SortName))
                 AddItem(series.Name, series, series.FolderImage,
-                    (sender, e) => Application.Current.GoToGalleryPage(new SeasonGallery((Series)((MenuCommand)sender).Data)));
+                    (sender, e) => Application.Current.GoToGalleryPage(new SeasonGallery(series)));
         }
     }
 
@@ -32,7 +32,7 @@ namespace MyMoviesBrowser
             series.GetSeasons();
             foreach (Season season in series.Seasons.OrderBy(s => s.Name))
                 AddItem(season.Name, season, season.FolderImage,
-                    (sender, e) => Application.Current.GoToGalleryPage(new EpisodeGallery((Season)((MenuCommand)sender).Data)));
+                    (sender, e) => Application.Current.GoToGalleryPage(new EpisodeGallery(season)));
             AddItem("Actors", null, null, (sender, e) => Application.Current.GoToGalleryPage(new ActorsGallery(series.Directory)));
         }
     }
@@ -48,7 +48,7 @@ namespace MyMoviesBrowser
             season.GetEpisodes();
             foreach (Episode episode in season.Episodes)
                 AddItem(episode.Name, episode, episode.EpisodeImage ?? "",
-                    (sender, e) => Application.Current.PlayMedia(((Episode)((MenuCommand)sender).Data).MediaFile));
+                    (sender, e) => Application.Current.PlayMedia(episode.MediaFile));
         }
     }
 

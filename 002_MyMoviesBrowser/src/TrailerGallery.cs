@@ -13,7 +13,7 @@ namespace MyMoviesBrowser
             ItemSize = GalleryItemSize.Large;
             foreach (Trailer trailer in trailers)
                 AddItem(trailer.Title, trailer, trailer.MovieTrailer.PosterLocation ?? "",
-                    (sender, e) => Application.Current.GoToDetailsPage((Trailer)((MenuCommand)sender).Data));
+                    (sender, e) => Application.Current.GoToDetailsPage(trailer));
         }
     }
 }

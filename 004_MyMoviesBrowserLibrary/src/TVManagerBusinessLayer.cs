@@ -84,14 +84,7 @@ namespace MyMoviesBrowserLibrary
 
         public void AddSeriesAsync(int seriesId, string folderLocation)
         {
-            BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += (sender, e) => e.Result = AddSeries(seriesId, folderLocation);
-            worker.RunWorkerCompleted += (sender, e) =>
-            {
-                if (AddSeriesCompleted != null)
-                    AddSeriesCompleted(e.Error == null ? (Series)e.Result : null);
-            };
-            worker.RunWorkerAsync();
+            RunAsync(() => AddSeries(seriesId, folderLocation), null, series => { if (AddSeriesCompleted != null) AddSeriesCompleted(series); });
         }
 
         /// <summary>
@@ -212,14 +205,7 @@ namespace MyMoviesBrowserLibrary
 
         public void UpdateEpisodeFilesAsync(int seriesId)
         {
-            BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += (sender, e) => e.Result = UpdateEpisodeFiles(seriesId);
-            worker.RunWorkerCompleted += (sender, e) =>
-            {
-                if (UpdateEpisodeFilesCompleted != null)
-                    UpdateEpisodeFilesCompleted(e.Error == null ? (List<Episode>)e.Result : new List<Episode>());
-            };
-            worker.RunWorkerAsync();
+            RunAsync(() => UpdateEpisodeFiles(seriesId), new List<Episode>(), episodes => { if (UpdateEpisodeFilesCompleted != null) UpdateEpisodeFilesCompleted(episodes); });
         }
 
         /// <summary>
@@ -258,14 +244,7 @@ namespace MyMoviesBrowserLibrary
         /// </summary>
         public void AddFilesToSeriesAsync(List<string> files, int seriesId, int? seasonNumber)
         {
-            BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += (sender, e) => e.Result = AddFilesToSeries(files, seriesId, seasonNumber);
-            worker.RunWorkerCompleted += (sender, e) =>
-            {
-                if (AddFilesToSeriesCompleted != null)
-                    AddFilesToSeriesCompleted(e.Error == null ? (List<Episode>)e.Result : new List<Episode>());
-            };
-            worker.RunWorkerAsync();
+            RunAsync(() => AddFilesToSeries(files, seriesId, seasonNumber), new List<Episode>(), episodes => { if (AddFilesToSeriesCompleted != null) AddFilesToSeriesCompleted(episodes); });
         }
 
         private List<Episode> AddFilesToSeries(List<string> files, int seriesId, int? seasonNumber)
@@ -328,6 +307,18 @@ namespace MyMoviesBrowserLibrary
             season = seasonNumber ?? 0;
             episode = match.Success ? int.Parse(match.Value) : 0;
             return seasonNumber.HasValue && match.Success;
+        }
+
+        /// <summary>
+        /// Runs work on a BackgroundWorker and hands its result, or onError when it failed, to completed on the
+        /// caller's thread.
+        /// </summary>
+        private static void RunAsync<T>(Func<T> work, T onError, Action<T> completed)
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += (sender, e) => e.Result = work();
+            worker.RunWorkerCompleted += (sender, e) => completed(e.Error == null ? (T)e.Result : onError);
+            worker.RunWorkerAsync();
         }
 
         private static IEnumerable<string> Split(string list)

@@ -14,7 +14,7 @@ class Program
     static string dataFolder = "";
     static readonly Dictionary<string, List<string>> scripts = new(StringComparer.OrdinalIgnoreCase);
     static readonly object createLock = new();
-    static readonly byte[] collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
     static void Main(string[] args)
     {
@@ -76,8 +76,6 @@ class Program
         command.CommandText = sql;
         command.ExecuteNonQuery();
     }
-
-    public static byte[] Collation => collation;
 }
 
 /// <summary>One client connection: pre-login, login, then SQL batches, RPCs and transaction requests.</summary>
