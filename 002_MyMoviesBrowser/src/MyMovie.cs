@@ -13,7 +13,6 @@ namespace MyMoviesBrowser
     /// </summary>
     public class MyMovie : ModelItem
     {
-        private static readonly string[] extensions = { "*.mov", "*.avi", "*.mpeg", "*.mpg", "*.mkv", "*.wmv", "*.mp4", "*.dvr-ms" };
         private string genre;
 
         public MyMovie(Title title, string serverName)
@@ -78,12 +77,12 @@ namespace MyMoviesBrowser
         public int NumberOfTrailersToPlay { get; set; }
 
         /// <summary>
-        /// The video files in the title's folder, by name.
+        /// The video files in the title's folder, by name; the same extensions as a trailer's.
         /// </summary>
         public void GetFiles()
         {
             DirectoryInfo folder = new DirectoryInfo(MovieTitle.nvcFolder ?? "");
-            Files = (folder.Exists ? extensions.SelectMany(e => folder.GetFiles(e)) : Enumerable.Empty<FileInfo>())
+            Files = (folder.Exists ? Trailer.extensions.SelectMany(e => folder.GetFiles(e)) : Enumerable.Empty<FileInfo>())
                 .OrderBy(f => f.Name)
                 .Select(f => new MediaFile() { FileName = f.Name, Path = f.FullName, Played = MyMoviesBrowserBusiness.CheckWatched(f.FullName) })
                 .ToList();

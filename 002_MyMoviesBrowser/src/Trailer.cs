@@ -32,7 +32,7 @@ namespace MyMoviesBrowser
             }
         }
 
-        string[] extensions = new string[] { "*.mov", "*.avi", "*.mpeg", "*.mpg", "*.mkv", "*.wmv", "*.mp4", "*.dvr-ms" };
+        internal static string[] extensions = new string[] { "*.mov", "*.avi", "*.mpeg", "*.mpg", "*.mkv", "*.wmv", "*.mp4", "*.dvr-ms" };
         /// <summary>
         /// Initialized here, so the getter's lazy creation only runs after null is assigned through
         /// the setter.
