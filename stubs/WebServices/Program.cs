@@ -37,15 +37,21 @@ class Program
             try
             {
                 var reader = new StreamReader(stream, Encoding.ASCII);
-                string[] request = (reader.ReadLine() ?? "").Split(' ');
-                while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                if (request.Length < 2) return;
-                Uri uri = new Uri(request[1]);
-                (int status, byte[] body, string type) = Route(uri);
-                Console.WriteLine($"{request[0]} {uri} {status}");
-                string head = $"HTTP/1.1 {status} {(status == 200 ? "OK" : "Not Found")}\r\nContent-Type: {type}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n";
-                stream.Write(Encoding.ASCII.GetBytes(head));
-                if (request[0] != "HEAD") stream.Write(body);
+                string? line;
+                // Every request the connection carries is answered: Mono reuses a proxy connection
+                // whatever the answer's Connection header says.
+                while ((line = reader.ReadLine()) != null)
+                {
+                    string[] request = line.Split(' ');
+                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                    if (request.Length < 2) return;
+                    Uri uri = new Uri(request[1]);
+                    (int status, byte[] body, string type) = Route(uri);
+                    Console.WriteLine($"{request[0]} {uri} {status}");
+                    string head = $"HTTP/1.1 {status} {(status == 200 ? "OK" : "Not Found")}\r\nContent-Type: {type}\r\nContent-Length: {body.Length}\r\n\r\n";
+                    stream.Write(Encoding.ASCII.GetBytes(head));
+                    if (request[0] != "HEAD") stream.Write(body);
+                }
             }
             catch (Exception e) { Console.Error.WriteLine(e.Message); }
         }
