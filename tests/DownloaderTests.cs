@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using MyMoviesBrowserLibrary;
 using TrailersDownloader;
@@ -9,28 +12,45 @@ namespace Tests
 {
     public class DownloaderTests
     {
-        /// <summary>Starts the downloader as Window1 does and waits for Complete; returns how many trailer downloads began.</summary>
+        /// <summary>Starts the downloader as Window1 does and waits until its worker has ended; returns how often Complete was raised.</summary>
+        static int Run(Downloader downloader)
+        {
+            int completes = 0;
+            var ended = new ManualResetEvent(false);
+            downloader.Complete += () => completes++;
+            var worker = (BackgroundWorker)typeof(Downloader).GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(downloader);
+            worker.RunWorkerCompleted += (sender, e) => ended.Set();
+            downloader.Start();
+            Assert.True(ended.WaitOne(60000), "downloader did not end");
+            return completes;
+        }
+
+        /// <summary>A run that completes once; returns how many trailer downloads began.</summary>
         static int Run()
         {
             var downloader = new Downloader();
-            var complete = new ManualResetEvent(false);
             int started = 0;
             downloader.DownloadStarted += () => started++;
-            downloader.Complete += () => complete.Set();
-            downloader.Start();
-            Assert.True(complete.WaitOne(60000), "downloader did not complete");
+            Assert.Equal(1, Run(downloader));
             return started;
+        }
+
+        static string AllowAll()
+        {
+            Db.Context();
+            Settings settings = Settings.Default;
+            settings.TrailersDownloadFolder = Db.TempFolder();
+            settings.DownloadHD = settings.Try1080 = true;
+            settings.DownloadR = settings.DownloadPG13 = settings.DownloadPG = settings.DownloadG = settings.DownloadNotYetRated = true;
+            return settings.TrailersDownloadFolder;
         }
 
         [Fact]
         public void DownloadsAllowedMoviesAndRemovesTheOthers()
         {
+            string folder = AllowAll();
             var context = Db.Context();
             Settings settings = Settings.Default;
-            string folder = Db.TempFolder();
-            settings.TrailersDownloadFolder = folder;
-            settings.DownloadHD = settings.Try1080 = true;
-            settings.DownloadR = settings.DownloadPG13 = settings.DownloadPG = settings.DownloadG = settings.DownloadNotYetRated = true;
 
             // A movie no longer in the feed, and a trailer already present as .wmv.
             string gone = Directory.CreateDirectory(Path.Combine(folder, "Gone")).FullName;
@@ -64,6 +84,35 @@ namespace Tests
             Assert.False(Directory.Exists(Path.Combine(folder, "Great Escape Plan, The")));
             Assert.True(File.Exists(Path.Combine(folder, expected[1])));
             Assert.Empty(Db.Context().MovieTrailers.Where(t => t.MovieInfoId == 1001));
+        }
+
+        [Fact]
+        public void CancelDuringADownloadEndsTheRunAndKeepsNoTrailer()
+        {
+            string folder = AllowAll();
+            var downloader = new Downloader();
+            int started = 0;
+            downloader.DownloadStarted += () => { started++; downloader.Cancel(); };
+
+            Assert.Equal(1, Run(downloader));
+
+            Assert.Equal(1, started);
+            Assert.Empty(Directory.GetFiles(folder, "*.mov", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void AFailedRunShowsItsErrorAndDoesNotComplete()
+        {
+            string file = Path.Combine(AllowAll(), "file");
+            File.WriteAllText(file, "");
+            Settings.Default.TrailersDownloadFolder = file;
+            var downloader = new Downloader();
+            var statuses = new List<string>();
+            downloader.StatusChanged += status => { lock (statuses) statuses.Add(status); };
+
+            Assert.Equal(0, Run(downloader));
+
+            lock (statuses) Assert.Contains(statuses, status => status.Contains(file));
         }
     }
 }

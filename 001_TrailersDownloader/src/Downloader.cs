@@ -79,7 +79,14 @@ namespace TrailersDownloader
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (this.Complete != null)
+            // A failed run is reported as the status and does not complete; Cancel has already
+            // raised Complete for a canceled run.
+            if (e.Error != null)
+            {
+                if (this.StatusChanged != null)
+                    this.StatusChanged(e.Error.Message);
+            }
+            else if (this.Complete != null && !this.canceled)
                 this.Complete();
         }
 
@@ -133,9 +140,9 @@ namespace TrailersDownloader
 
         private void SaveMovieInfo(XElement movieInfo)
         {
-            // Movies skipped here are not added to movieTrailers, so CleanUp removes any earlier
-            // copy from disk and the database.
-            if (!this.DownloadTrailer(movieInfo))
+            // Movies skipped here, and those without info to name them by, are not added to
+            // movieTrailers, so CleanUp removes any earlier copy from disk and the database.
+            if (!this.DownloadTrailer(movieInfo) || movieInfo.Element("info") == null)
             {
                 ProcessMovieQueue();
                 return;
@@ -143,7 +150,7 @@ namespace TrailersDownloader
 
             // Removes characters Windows forbids in file names; "The Matrix" becomes "Matrix,
             // The".
-            string movieName = Regex.Replace(movieInfo.Element("info").Element("title").Value, @"[\/:*?""<>|]", "");
+            string movieName = Regex.Replace(movieInfo.Element("info").Element("title").Value, @"[\\/:*?""<>|]", "");
             if (movieName.ToLower().StartsWith("the "))
                 movieName = movieName.Substring(4) + ", The";
 
@@ -264,10 +271,7 @@ namespace TrailersDownloader
 
             this.worker.ReportProgress(0, "Complete");
 
-            // worker_RunWorkerCompleted raises Complete again when DoWork returns, so handlers can
-            // run twice.
-            if (this.Complete != null)
-                this.Complete();
+            // worker_RunWorkerCompleted raises Complete once DoWork returns.
         }
 
         private void ProcessMovieQueue()
@@ -299,7 +303,9 @@ namespace TrailersDownloader
                 this.client.DownloadFileAsync(new Uri(trailer.Url), trailer.TempPath, trailer);
                 this.waitHandle.WaitOne();
 
-                ProcessTrailerQueue();
+                // Once canceled the worker goes on to no other trailer, and DoWork returns.
+                if (!this.canceled)
+                    ProcessTrailerQueue();
             }
             else
             {
@@ -360,10 +366,7 @@ namespace TrailersDownloader
             if (File.Exists(trailer.TempPath))
                 File.Delete(trailer.TempPath);
 
-            // While canceled the handle stays reset, so the worker does not go on to another
-            // trailer.
-            if (!this.canceled)
-                this.waitHandle.Set();
+            this.waitHandle.Set();
         }
 
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
