@@ -54,13 +54,19 @@ namespace Tests
             Content(page).Cast<Command>().First(c => c.Description == description).Invoke();
         }
 
+        /// <summary>What the page's markup does with typed letters: moves the focus by JILindex when the page announces it, then clears the text.</summary>
         static int Jump(ContentPage page, int focus, string letters)
         {
             page.Index = new IntRangedValue() { Value = focus };
             PropertyInfo jump = typeof(ContentPage).GetProperty("JILindex", BindingFlags.Instance | BindingFlags.NonPublic);
-            jump.SetValue(page, 0, null);
-            typeof(ContentPage).GetProperty("JILDisplayValue", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, letters, null);
-            return focus + (int)jump.GetValue(page, null);
+            PropertyInfo text = typeof(ContentPage).GetProperty("JILDisplayValue", BindingFlags.Instance | BindingFlags.NonPublic);
+            int moved = 0;
+            PropertyChangedEventHandler announced = (sender, property) => { if (property == "JILindex") moved = (int)jump.GetValue(page, null); };
+            page.PropertyChanged += announced;
+            text.SetValue(page, letters, null);
+            page.PropertyChanged -= announced;
+            text.SetValue(page, "", null);
+            return focus + moved;
         }
 
         static string ImportTrailer(string title, string genre)
@@ -79,6 +85,7 @@ namespace Tests
             Assert.Equal("Menu", Page);
             MainMenu menu = Model<MainMenu>();
             Assert.Equal(new[] { "Movies", "Trailers", "TV Shows" }, Items(menu));
+            Assert.Equal(2, Jump(menu, 0, "tv"));
             Assert.Equal(2, Jump(menu, 0, "tv"));
             Assert.Equal(1, Jump(menu, 2, "tz"));
             Assert.Equal(1, Jump(menu, 1, "x"));

@@ -74,7 +74,7 @@ namespace MyMoviesBrowser
         /// <summary>
         /// Turns the typed display value into a relative jump. Example: a match at 12 with
         /// Index.Value 5 sets JILindex to 7. No match (negative) or a zero offset leaves JILindex
-        /// unchanged.
+        /// unchanged; any other offset is announced, even one equal to the last.
         /// </summary>
         private void Application_PropertyChanged(IPropertyObject sender, string property)
         {
@@ -85,7 +85,7 @@ namespace MyMoviesBrowser
                 // Index must be assigned before a matching display value arrives, since the offset
                 // is taken from its current value.
                 index -= this.Index.Value;
-                if (index != 0) { this.JILindex = index;  }
+                if (index != 0) { this._JILindex = index; FirePropertyChanged("JILindex"); }
             }
         }
 

@@ -65,9 +65,7 @@ namespace MyMoviesBrowser
                 DirectoryInfo @dir = file.Directory;
                 DirectoryInfo @metadata = new DirectoryInfo(Path.Combine(@dir.FullName, "metadata"));
 
-                // Replace removes every copy of the extension text, not only the last one. For
-                // example, "a.avi.b.avi" becomes "a.b".
-                this.Name = file.Name.Replace(file.Extension, "");
+                this.Name = Path.GetFileNameWithoutExtension(file.Name);
                 this.MediaFile.FileName = file.Name;
 
                 this.DateAdded = file.LastWriteTime;

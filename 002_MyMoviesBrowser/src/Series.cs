@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.MediaCenter.UI;
+using System.Xml;
 using System.Xml.Linq;
 using System.IO;
 
@@ -84,9 +85,9 @@ namespace MyMoviesBrowser
             if (@dir.Exists)
             {
                 string xml = Path.Combine(@dir.FullName, "series.xml");
-                // Falls back to the folder name when the file is missing or has no Series root. If
-                // series.xml exists but has no SeriesName, Parse sets Name to "" and the fallback
-                // is not used.
+                // Falls back to the folder name when the file is missing, is not well-formed or has
+                // no Series root. If series.xml exists but has no SeriesName, Parse sets Name to ""
+                // and the fallback is not used.
                 if (!File.Exists(xml) || !Parse(xml)) this.Name = @dir.Name; // use folder name as series name
 
                 this.SortName = this.Name;
@@ -108,8 +109,9 @@ namespace MyMoviesBrowser
         // Tries to parse the series.xml file.
         private bool Parse(string xml)
         {
-            // Throws when the XML is malformed; the constructor does not catch the exception.
-            XDocument doc = XDocument.Load(xml);
+            XDocument doc;
+            try { doc = XDocument.Load(xml); }
+            catch (XmlException) { return false; }
 
             XElement element = doc.Element("Series");
             if (element == null) return false;
