@@ -93,12 +93,12 @@ namespace Tests
             myMovies.TitleGenres.InsertAllOnSubmit(new[] { new TitleGenre { intTitle = title.intId, intGenre = thriller.intId }, new TitleGenre { intTitle = title.intId, intGenre = own.intId } });
             myMovies.SubmitChanges();
 
-            // Three trailers of the film's genre: two watched, one not; each folder holds trailer files.
+            // Three trailers of the film's genre: two watched, one not, which also has the film's other genre; each folder holds trailer files.
             string[] folders = new string[3];
             for (int i = 0; i < 3; i++)
             {
                 folders[i] = Db.TempFolder();
-                File.WriteAllText(Path.Combine(folders[i], "movie.xml"), Db.MovieXml(new Random().Next(100000, 900000), "Similar " + i, "R", "Di " + i, new[] { "Thriller" }, new string[0]));
+                File.WriteAllText(Path.Combine(folders[i], "movie.xml"), Db.MovieXml(new Random().Next(100000, 900000), "Similar " + i, "R", "Di " + i, i == 0 ? new[] { "Thriller", "Documentary" } : new[] { "Thriller" }, new string[0]));
                 MovieTrailer t = MyMoviesBrowserBusiness.ImportFolder(folders[i]);
                 MyMoviesBrowserBusiness.MarkTrailerAsWatched(t, i > 0);
             }

@@ -98,7 +98,8 @@ namespace MyMoviesBrowserLibrary
 			}
 
             // A trailer is returned once for each matching genre row, so a trailer that shares
-            // several genres with the film appears several times in these lists.
+            // several genres with the film appears several times in these lists; a pick takes
+            // out every copy.
             var tempTitles = from mg in context.MovieTrailer_Genres
                          where genreStrings.Contains(mg.Genre.GenreDesc)
                          select mg.MovieTrailer;
@@ -119,7 +120,7 @@ namespace MyMoviesBrowserLibrary
                 var randomSelection = rnd.Next(0, notWatched.Count);
                 var temp = notWatched[randomSelection];
                 titles.Add(temp);
-                notWatched.Remove(temp);
+                notWatched.RemoveAll(t => t == temp);
             }
             // Reached only when the unwatched trailers ran out before number was met.
             while (watched.Count > 0 && (titles.Count < number))
@@ -127,7 +128,7 @@ namespace MyMoviesBrowserLibrary
                 var randomSelection = rnd.Next(0, watched.Count);
                 var temp = watched[randomSelection];
                 titles.Add(temp);
-                watched.Remove(temp);
+                watched.RemoveAll(t => t == temp);
             }
 
             // The result can hold fewer paths than number, because trailers whose folder is gone
