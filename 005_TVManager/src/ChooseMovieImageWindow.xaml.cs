@@ -162,6 +162,7 @@ namespace TVManager
             {
                 MessageBox.Show("Search returned no results");
                 Close();
+                return;
             }
             imagesListBox.ItemsSource = images;
             ((System.Windows.Media.Animation.Storyboard)Resources["ShowImagesStoryboard"]).Begin();

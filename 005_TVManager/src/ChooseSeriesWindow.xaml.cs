@@ -12,10 +12,11 @@ namespace TVManager
     public partial class ChooseSeriesWindow : Window
     {
         /// <summary>
-        /// Carries the chosen series id, or 0 when the user cancels. This window never closes
-        /// itself after a choice, so the listener must close it.
+        /// Carries the chosen series id, or 0 when the user cancels or closes the window. This
+        /// window never closes itself after a choice, so the listener must close it.
         /// </summary>
         public event SeriesSelectedEvent SeriesSelected;
+        private bool answered;
         public List<Series> Series { get; set; }
         public ChooseSeriesWindow()
         {
@@ -24,6 +25,9 @@ namespace TVManager
             cancelButton.Click += new RoutedEventHandler(cancelButton_Click);
             listingsListBox.MouseDoubleClick += new MouseButtonEventHandler(listingsListBox_MouseDoubleClick);
             Loaded += new RoutedEventHandler(ChooseSeriesWindow_Loaded);
+            // Closing the window without an answer counts as Cancel. The sender is null, as the
+            // window is closed already and the listener must not close it again.
+            Closed += (sender, e) => { if (!answered && SeriesSelected != null) SeriesSelected(null, 0); };
         }
 
         void listingsListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -34,6 +38,7 @@ namespace TVManager
         void cancelButton_Click(object sender, RoutedEventArgs e)
         {
             // 0 stands for no series chosen.
+            answered = true;
             if (SeriesSelected != null)
                 SeriesSelected(this,0);
         }
@@ -49,6 +54,7 @@ namespace TVManager
             if (series == null)
                 return;
 
+            answered = true;
             if (SeriesSelected != null)
                 SeriesSelected(this, series.SeriesId);
         }
@@ -65,6 +71,7 @@ namespace TVManager
 
             if (Series.Count == 1)
             {
+                answered = true;
                 if (SeriesSelected != null)
                     SeriesSelected(this,Series.First().SeriesId);
                 return;

@@ -65,6 +65,9 @@ namespace TVManager
         {
             Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(() =>
             {
+                // A folder that failed is reported, and the queue goes on with the next one.
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
                 // Advancing only from here keeps RunWorkerAsync from being called while the worker
                 // is still busy.
                 ProcessQueue();
@@ -109,7 +112,11 @@ namespace TVManager
                     folderQueue.Enqueue(folder);
                 ProcessQueue();
             }
-            catch (Exception ex) { string s = ex.Message; };
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                cancelButton.IsEnabled = true;
+            }
         }
 
         private void ProcessQueue()

@@ -108,9 +108,11 @@ namespace TVManager {
             WebClient client = new WebClient();
             client.DownloadFileCompleted += client_DownloadFileCompleted;
             client.DownloadProgressChanged += client_DownloadProgressChanged;
-            // The progress bar switches to determinate so it can show the download percentage.
-            statusControl.StatusProgressBar.IsIndeterminate = false;
-            client.DownloadFileAsync(new Uri(bannerUrl), imageUrl);
+            // The progress bar switches to determinate so it can show the download percentage;
+            // queued like Show above, so it runs after Show resets the bar.
+            statusControl.IsIndeterminate = false;
+            // The ".tmp" file replaces the existing image only after a download without error.
+            client.DownloadFileAsync(new Uri(bannerUrl), imageUrl + ".tmp", imageUrl);
         }
 
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e) {
@@ -118,9 +120,14 @@ namespace TVManager {
         }
 
         void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) {
+            string imageUrl = (string)e.UserState;
+            ((WebClient)sender).Dispose();
             if (e.Error != null) {
+                File.Delete(imageUrl + ".tmp");
                 MessageBox.Show("There was an error downloading image.");
             } else {
+                File.Copy(imageUrl + ".tmp", imageUrl, true);
+                File.Delete(imageUrl + ".tmp");
                 LoadImages();
             }
             statusControl.Hide();

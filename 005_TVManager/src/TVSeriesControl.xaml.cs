@@ -59,8 +59,8 @@ namespace TVManager
                 if (updatedEpisode != null)
                     updatedEpisode.FileLocation = episode.FileLocation;
             }
-            // Unlike the add-files path, the season list is not rebuilt here, so with seasons
-            // hidden the list may be out of date until it is next set.
+            SetSeasonsListBox();
+
             if (StatusUpdated != null)
                 StatusUpdated("", false, true, 0);
         }
@@ -228,9 +228,9 @@ namespace TVManager
             client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
             if (StatusUpdated != null)
                 StatusUpdated("Downloading Image", true, false, 0);
-            // The download writes straight over the existing file in the series folder; LoadImages
-            // runs only after a download that finishes without error.
-            client.DownloadFileAsync(new Uri(bannerUrl), fileName);
+            // The download goes to a ".tmp" file beside the image, which replaces the existing
+            // file only after a download that finishes without error; LoadImages runs then.
+            client.DownloadFileAsync(new Uri(bannerUrl), fileName + ".tmp", fileName);
         }
 
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
@@ -242,12 +242,17 @@ namespace TVManager
         {
             // After a failed download the image cleared above stays empty until the series is set
             // again.
+            string fileName = (string)e.UserState;
+            ((WebClient)sender).Dispose();
             if (e.Error != null)
             {
+                File.Delete(fileName + ".tmp");
                 MessageBox.Show("There was an error downloading image.");
             }
             else
             {
+                File.Copy(fileName + ".tmp", fileName, true);
+                File.Delete(fileName + ".tmp");
                 LoadImages();
             }
             if (StatusUpdated != null)
@@ -256,8 +261,8 @@ namespace TVManager
 
         private void LoadImages()
         {
-            // The control shows nothing until Series is set; missing image files simply leave the
-            // current image in place.
+            // The control shows nothing until Series is set; missing image files leave the
+            // current image in place (the Series setter clears them first).
             if (this.Series == null)
                 return;
 
@@ -305,8 +310,10 @@ namespace TVManager
                 if (value == null)
                     return;
 
-                // Text blocks are only set when a value exists, so a series without a value keeps
-                // the previous series' text.
+                // Text blocks and images are cleared first, so a series without a value or image
+                // shows none rather than the previous series' one.
+                firstAiredTextBlock.Text = runtimeTextBlock.Text = genresTextBlock.Text = "";
+                bannerImage.Source = posterImage.Source = fanartImage.Source = null;
                 if (value.FirstAired.HasValue) 
                     firstAiredTextBlock.Text = value.FirstAired.Value.ToString("MMMM d, yyyy");
                 if (value.Runtime.HasValue)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -43,8 +44,9 @@ namespace TVManager
             string url = Settings.Default.EpisodeSearchString;
 
             // The setting is a format string: {0} series name, {1} season number, {2} episode
-            // name, {3} episode number. Process.Start opens the result through the shell.
-            string search = string.Format(url, episode.Series.SeriesName, episode.SeasonNumber, episode.EpisodeName, episode.EpisodeNumber);
+            // name, {3} episode number; the names are escaped for the address. Process.Start
+            // opens the result through the shell.
+            string search = string.Format(url, Uri.EscapeDataString(episode.Series.SeriesName), episode.SeasonNumber, Uri.EscapeDataString(episode.EpisodeName ?? ""), episode.EpisodeNumber);
 
             System.Diagnostics.Process.Start(search);
         }
