@@ -312,8 +312,6 @@ namespace MyMoviesBrowser
             {
                 List<string> trailers = MyMoviesBrowserBusiness.GetSimilarTrailers(movie.MovieTitle, movie.NumberOfTrailersToPlay);
 
-                MediaCenterEnvironment mce = host.MediaCenterEnvironment;
-
                 StringBuilder playlistContent = new StringBuilder("<?wpl verion=\"1.0\"?><smil><body><seq>");
 
                 foreach (string trailerFile in trailers)

@@ -58,12 +58,12 @@ namespace MyMoviesBrowser
             // does not exist still gets a MediaFile.
             this.MediaFile = new MediaFile { Path = filePath, Played = MyMoviesBrowserBusiness.CheckWatched(filePath) };
 
-            FileInfo @file = new FileInfo(filePath);
+            FileInfo file = new FileInfo(filePath);
 
-            if (@file.Exists)
+            if (file.Exists)
             {
-                DirectoryInfo @dir = file.Directory;
-                DirectoryInfo @metadata = new DirectoryInfo(Path.Combine(@dir.FullName, "metadata"));
+                DirectoryInfo dir = file.Directory;
+                DirectoryInfo metadata = new DirectoryInfo(Path.Combine(dir.FullName, "metadata"));
 
                 this.Name = Path.GetFileNameWithoutExtension(file.Name);
                 this.MediaFile.FileName = file.Name;
@@ -72,9 +72,9 @@ namespace MyMoviesBrowser
 
                 // The metadata file is found by the name taken from the file name, before Parse
                 // can replace Name with the episode title.
-                if (@metadata.Exists && File.Exists(Path.Combine(@metadata.FullName, this.Name + ".xml")))
+                if (metadata.Exists && File.Exists(Path.Combine(metadata.FullName, this.Name + ".xml")))
                 {
-                    string xmlFile = Path.Combine(@metadata.FullName, this.Name + ".xml");
+                    string xmlFile = Path.Combine(metadata.FullName, this.Name + ".xml");
                     // Without metadata, Name stays as the file name, and the numbers and rating
                     // stay 0.
                     this.Parse(xmlFile, metadata.FullName);
@@ -93,7 +93,7 @@ namespace MyMoviesBrowser
 
             // name
             this.Name = element.Element("EpisodeName") != null ? element.Element("EpisodeName").Value : "";
-            // overfiew
+            // overview
             this.Overview = element.Element("Overview") != null ? element.Element("Overview").Value : "";
             // Director
             this.Director = element.Element("Director") != null ? element.Element("Director").Value : "";

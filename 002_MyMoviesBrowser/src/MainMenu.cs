@@ -75,8 +75,7 @@ namespace MyMoviesBrowser
         public override int JumpTo(string displayValue)
         {
             displayValue = displayValue.ToLower();
-            List<string> items = Content.Cast<MenuCommand>().Select(c => ((ModelItem)c).Description).ToList();
-            List<string> itemsToShow = new List<string>();
+            List<string> items = Content.Cast<MenuCommand>().Select(c => c.Description).ToList();
 
             int itemToJumpTo = -1;
 

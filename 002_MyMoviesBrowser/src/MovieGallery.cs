@@ -104,7 +104,7 @@ namespace MyMoviesBrowser
                     ThumbnailCommand selectedItem = (ThumbnailCommand)sender;
                     MyMovie movie = (MyMovie)selectedItem.Data;
 
-                    Application.Current.GoToDetailsPage((MyMovie)selectedItem.Data);
+                    Application.Current.GoToDetailsPage(movie);
                 };
 
             // Focus moves CurrentMovie to the focused thumbnail.

@@ -48,59 +48,51 @@ namespace MyMoviesBrowser
 					// date first makes the groups come out chronologically, with titles sorted
 					// within each group. Titles with no release date sort first, group under the
 					// default date and get an empty label.
-					IEnumerable<IGrouping<DateTime, MyMovie>> groupedList = page.Movies.OrderBy(m => m.ReleaseDate).ThenBy(m => m.Title).GroupBy(t => t.ReleaseDate.GetValueOrDefault().Date);
-					foreach (var g in groupedList)
+					IEnumerable<IGrouping<DateTime, MyMovie>> byReleaseDate = page.Movies.OrderBy(m => m.ReleaseDate).ThenBy(m => m.Title).GroupBy(t => t.ReleaseDate.GetValueOrDefault().Date);
+					foreach (var g in byReleaseDate)
 					{
-						var t = g;
 						Boolean first = true;
 						// The first flag is true only for the first movie in each group, so the
 						// gallery can mark where a new group starts.
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.ReleaseDate.HasValue ? list.ReleaseDate.Value.ToString("MMM d, yyyy") : "", first));
+							page.Content.Add(page.CreateGalleryItem(item, item.ReleaseDate.HasValue ? item.ReleaseDate.Value.ToString("MMM d, yyyy") : "", first));
 							first = false;
 						}
 					}
 					break;
 				case 2: // MPAA Rating
-					IEnumerable<IGrouping<String, MyMovie>> groupedList2 = page.Movies.OrderBy(m => m.Rating).ThenBy(m => m.Title).GroupBy(t => t.Rating);
-					foreach (var g in groupedList2)
+					IEnumerable<IGrouping<String, MyMovie>> byParentalRating = page.Movies.OrderBy(m => m.Rating).ThenBy(m => m.Title).GroupBy(t => t.Rating);
+					foreach (var g in byParentalRating)
 					{
-						var t = g;
 						Boolean first = true;
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.Rating, first));
+							page.Content.Add(page.CreateGalleryItem(item, item.Rating, first));
 							first = false;
 						}
 					}
 					break;
 				case 3: // Genre
-					IEnumerable<IGrouping<String, MyMovie>> groupedList3 = page.Movies.OrderBy(m => m.Genre).ThenBy(m => m.Title).GroupBy(t => t.Genre);
-					foreach (var g in groupedList3)
+					IEnumerable<IGrouping<String, MyMovie>> byGenre = page.Movies.OrderBy(m => m.Genre).ThenBy(m => m.Title).GroupBy(t => t.Genre);
+					foreach (var g in byGenre)
 					{
-						var t = g;
 						Boolean first = true;
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.Genre, first));
+							page.Content.Add(page.CreateGalleryItem(item, item.Genre, first));
 							first = false;
 						}
 					}
 					break;
 				case 4: // Studio
-					IEnumerable<IGrouping<String, MyMovie>> groupedList4 = page.Movies.OrderBy(m => m.Studio).ThenBy(m => m.Title).GroupBy(t => t.Studio);
-					foreach (var g in groupedList4)
+					IEnumerable<IGrouping<String, MyMovie>> byStudio = page.Movies.OrderBy(m => m.Studio).ThenBy(m => m.Title).GroupBy(t => t.Studio);
+					foreach (var g in byStudio)
 					{
-						var t = g;
 						Boolean first = true;
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.Studio, first));
+							page.Content.Add(page.CreateGalleryItem(item, item.Studio, first));
 							first = false;
 						}
 					}
@@ -110,59 +102,52 @@ namespace MyMoviesBrowser
 					// added at different times on the same day share one group. Descending order
 					// puts titles with no datAdded last; they group under the default date and get
 					// an empty label.
-					IEnumerable<IGrouping<DateTime, MyMovie>> groupedList5 = page.Movies.OrderByDescending((m => m.MovieTitle.datAdded)).ThenBy(m => m.Title).GroupBy(m => m.MovieTitle.datAdded.GetValueOrDefault().Date);
-					foreach (var g in groupedList5)
+					IEnumerable<IGrouping<DateTime, MyMovie>> byLastAdded = page.Movies.OrderByDescending(m => m.MovieTitle.datAdded).ThenBy(m => m.Title).GroupBy(m => m.MovieTitle.datAdded.GetValueOrDefault().Date);
+					foreach (var g in byLastAdded)
 					{
-						var t = g;
 						Boolean first = true;
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.MovieTitle.datAdded.HasValue ? list.MovieTitle.datAdded.Value.ToString("MMM d, yyyy") : "", first));
+							page.Content.Add(page.CreateGalleryItem(item, item.MovieTitle.datAdded.HasValue ? item.MovieTitle.datAdded.Value.ToString("MMM d, yyyy") : "", first));
 							first = false;
 						}
 					}
 					break;
 				case 6: // Watched
-					IOrderedEnumerable<MyMovie> groupedList6 = page.Movies.Where(m => m.MovieTitle.Watched).OrderBy(m => m.SortTitle);
-					foreach (var item in groupedList6)
+					IOrderedEnumerable<MyMovie> watched = page.Movies.Where(m => m.MovieTitle.Watched).OrderBy(m => m.SortTitle);
+					foreach (var item in watched)
 					{
-						MyMovie list = item;
 						// Ungrouped views pass first as false, so no item starts a group.
-						page.Content.Add(page.CreateGalleryItem(list, "", false));
+						page.Content.Add(page.CreateGalleryItem(item, "", false));
 					}
 					break;
 				case 7: // Not Watched
-					IOrderedEnumerable<MyMovie> groupedList7 = page.Movies.Where(m => !m.MovieTitle.Watched).OrderBy(m => m.SortTitle);
-					foreach (var item in groupedList7)
+					IOrderedEnumerable<MyMovie> notWatched = page.Movies.Where(m => !m.MovieTitle.Watched).OrderBy(m => m.SortTitle);
+					foreach (var item in notWatched)
 					{
-						MyMovie list = item;
-						page.Content.Add(page.CreateGalleryItem(list, "", false));
+						page.Content.Add(page.CreateGalleryItem(item, "", false));
 					}
 					break;
 
 				case 8: // Rating
 					// Highest rating first; unrated titles sort last in descending order and get
 					// an empty label.
-					IEnumerable<IGrouping<int?, MyMovie>> groupedList8 = page.Movies.OrderByDescending(m => m.MovieTitle.intRating).ThenBy(m => m.Title).GroupBy(t => t.MovieTitle.intRating);
-					foreach (var g in groupedList8)
+					IEnumerable<IGrouping<int?, MyMovie>> byRating = page.Movies.OrderByDescending(m => m.MovieTitle.intRating).ThenBy(m => m.Title).GroupBy(t => t.MovieTitle.intRating);
+					foreach (var g in byRating)
 					{
-						var t = g;
 						Boolean first = true;
-						foreach (var item in t)
+						foreach (var item in g)
 						{
-							MyMovie list = item;
-							page.Content.Add(page.CreateGalleryItem(list, list.MovieTitle.intRating.HasValue ? list.MovieTitle.intRating.Value.ToString() : "", first));
+							page.Content.Add(page.CreateGalleryItem(item, item.MovieTitle.intRating.HasValue ? item.MovieTitle.intRating.Value.ToString() : "", first));
 							first = false;
 						}
 					}
 					break;
 				default:// Title
-					IOrderedEnumerable<MyMovie> groupedList9 = page.Movies.OrderBy(m => m.SortTitle);
-					foreach (var item in groupedList9)
+					IOrderedEnumerable<MyMovie> byTitle = page.Movies.OrderBy(m => m.SortTitle);
+					foreach (var item in byTitle)
 					{
-						MyMovie list = item;
-						page.Content.Add(page.CreateGalleryItem(list, "", false));
+						page.Content.Add(page.CreateGalleryItem(item, "", false));
 					}
 					break;
 			}
@@ -247,7 +232,7 @@ namespace MyMoviesBrowser
 						}
 						break;
 				}
-				Application.Current.GoToGalleryPage(new MovieGallery((list)));
+				Application.Current.GoToGalleryPage(new MovieGallery(list));
 			}
 			else
 			{
@@ -255,7 +240,7 @@ namespace MyMoviesBrowser
 				{
 					// The list is materialised here so the gallery works on loaded movies rather
 					// than a live query.
-					Application.Current.GoToGalleryPage(new MovieGallery((ctx.Titles.OrderBy(m => m.SortTitle).Select(m => new MyMovie(m, serverName)).ToList())));
+					Application.Current.GoToGalleryPage(new MovieGallery(ctx.Titles.OrderBy(m => m.SortTitle).Select(m => new MyMovie(m, serverName)).ToList()));
 				}
 				else // Add Sub Menu
 					Application.Current.GoToMovieMenu(new MovieMenu(id));

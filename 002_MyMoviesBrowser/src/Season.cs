@@ -34,15 +34,14 @@ namespace MyMoviesBrowser
             this.Directory = directory;
 
             // information
-            DirectoryInfo @dir = new DirectoryInfo(this.Directory);
+            DirectoryInfo dir = new DirectoryInfo(this.Directory);
 
-            if (@dir.Exists)
+            if (dir.Exists)
             {
-                this.Name = @dir.Name;
+                this.Name = dir.Name;
 
-                this.FolderImage = Path.Combine(@dir.FullName, "folder.jpg");
+                this.FolderImage = Path.Combine(dir.FullName, "folder.jpg");
                 if (!File.Exists(this.FolderImage)) this.FolderImage = "";
-                else this.FolderImage = this.FolderImage;
             }
         }
 

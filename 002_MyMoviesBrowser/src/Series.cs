@@ -80,15 +80,15 @@ namespace MyMoviesBrowser
             this.Directory = directory;
 
             // information
-            DirectoryInfo @dir = new DirectoryInfo(this.Directory);
+            DirectoryInfo dir = new DirectoryInfo(this.Directory);
 
-            if (@dir.Exists)
+            if (dir.Exists)
             {
-                string xml = Path.Combine(@dir.FullName, "series.xml");
+                string xml = Path.Combine(dir.FullName, "series.xml");
                 // Falls back to the folder name when the file is missing, is not well-formed or has
                 // no Series root. If series.xml exists but has no SeriesName, Parse sets Name to ""
                 // and the fallback is not used.
-                if (!File.Exists(xml) || !Parse(xml)) this.Name = @dir.Name; // use folder name as series name
+                if (!File.Exists(xml) || !Parse(xml)) this.Name = dir.Name; // use folder name as series name
 
                 this.SortName = this.Name;
                 // Moves a leading "The " to the end so sorting ignores it, e.g. "The Office"
@@ -98,11 +98,10 @@ namespace MyMoviesBrowser
                     this.SortName = this.SortName.Substring(4) + ", The";
                 }
 
-                this.FolderImage = Path.Combine(@dir.FullName, "folder.jpg");
+                this.FolderImage = Path.Combine(dir.FullName, "folder.jpg");
                 // An empty string means there is no cover image; callers test for "" rather than
                 // null.
                 if (!File.Exists(this.FolderImage)) this.FolderImage = "";
-                else this.FolderImage = this.FolderImage;
             }
         }
 
@@ -138,7 +137,7 @@ namespace MyMoviesBrowser
                 this.Name = element.Element("SeriesName") != null ? element.Element("SeriesName").Value : "";
                 // content rating
                 this.ContentRating = element.Element("ContentRating") != null ? element.Element("ContentRating").Value : "";
-                // overfiew
+                // overview
                 this.Overview = element.Element("Overview") != null ? element.Element("Overview").Value : "";
                 // network
                 this.Network = element.Element("Network") != null ? element.Element("Network").Value : "";

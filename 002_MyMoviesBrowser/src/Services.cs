@@ -1,11 +1,5 @@
 using System.IO;
 using Microsoft.MediaCenter;
-
-
-
-
-
-
 using MyMoviesBrowserLibrary;
 using System.Data.Linq;
 
