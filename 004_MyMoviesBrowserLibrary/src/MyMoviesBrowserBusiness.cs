@@ -100,13 +100,13 @@ namespace MyMoviesBrowserLibrary
             // A trailer is returned once for each matching genre row, so a trailer that shares
             // several genres with the film appears several times in these lists; a pick takes
             // out every copy.
-            var tempTitles = from mg in context.MovieTrailer_Genres
+            var trailers = from mg in context.MovieTrailer_Genres
                          where genreStrings.Contains(mg.Genre.GenreDesc)
                          select mg.MovieTrailer;
 
             // Each list is materialised separately, so the database is queried twice.
-            var watched = tempTitles.Where(t => t.Watched == true).ToList();
-            var notWatched = tempTitles.Where(t => t.Watched == false).ToList();
+            var watched = trailers.Where(t => t.Watched == true).ToList();
+            var notWatched = trailers.Where(t => t.Watched == false).ToList();
 
             List<MovieTrailer> titles = new List<MovieTrailer>();
 
@@ -134,10 +134,10 @@ namespace MyMoviesBrowserLibrary
             // The result can hold fewer paths than number, because trailers whose folder is gone
             // or holds no .mov or .wmv file are skipped.
             List<string> trailerFiles = new List<string>();
-            foreach (var dir in titles)
+            foreach (var trailer in titles)
             {
                 // get the lastest file from this directory
-                DirectoryInfo di = new DirectoryInfo(dir.MovieFolder);
+                DirectoryInfo di = new DirectoryInfo(trailer.MovieFolder);
                 if (di.Exists)
                 {
                     // Sorting by ascending date and taking the last item gives the newest file. A
@@ -179,14 +179,14 @@ namespace MyMoviesBrowserLibrary
             FileInfo movieXml = new FileInfo(Path.Combine(movieDirectory, "movie.xml"));
             if (!movieXml.Exists) return null;
 
-            XDocument d = XDocument.Load(movieXml.FullName);
-            var e = d.Element("movieinfo");
-            if (e == null) return null;
+            XDocument doc = XDocument.Load(movieXml.FullName);
+            var movieInfo = doc.Element("movieinfo");
+            if (movieInfo == null) return null;
 
             int appleId = 0;
             // A missing or zero id rejects the folder. A non-numeric id makes int.Parse throw.
-            if (e.Attribute("id") != null)
-                appleId = int.Parse(e.Attribute("id").Value);
+            if (movieInfo.Attribute("id") != null)
+                appleId = int.Parse(movieInfo.Attribute("id").Value);
             if (appleId == 0) return null;
 
             // The MovieInfoId from the XML identifies the trailer, so importing it again updates
@@ -200,12 +200,12 @@ namespace MyMoviesBrowserLibrary
 
             mt.MovieFolder = movieDirectory;
 
-            if (e.Element("info") != null)
+            if (movieInfo.Element("info") != null)
             {
-                var f = e.Element("info");
-                if (f.Element("title") != null)
+                var info = movieInfo.Element("info");
+                if (info.Element("title") != null)
                 {
-                    mt.Title = f.Element("title").Value;
+                    mt.Title = info.Element("title").Value;
                     mt.SortTitle = mt.Title;
                     // Moves a leading article to the end for sorting, e.g. "The Matrix" becomes
                     // "Matrix, The". The check is case-insensitive, but the remaining text is kept
@@ -215,12 +215,12 @@ namespace MyMoviesBrowserLibrary
                         mt.SortTitle = mt.SortTitle.Substring(4) + ", The";
                     }
                 }
-                if (f.Element("runtime") != null)
-                    mt.Runtime = f.Element("runtime").Value;
+                if (info.Element("runtime") != null)
+                    mt.Runtime = info.Element("runtime").Value;
 
-                if (f.Element("rating") != null)
+                if (info.Element("rating") != null)
                 {
-                    string ratingDesc = f.Element("rating").Value;
+                    string ratingDesc = info.Element("rating").Value;
                     // An empty rating is ignored, leaving any earlier rating in place.
                     if (!String.IsNullOrEmpty(ratingDesc))
                     {
@@ -236,9 +236,9 @@ namespace MyMoviesBrowserLibrary
                     }
                 }
 
-                if (f.Element("studio") != null)
+                if (info.Element("studio") != null)
                 {
-                    string studioName = f.Element("studio").Value;
+                    string studioName = info.Element("studio").Value;
                     if (!String.IsNullOrEmpty(studioName))
                     {
                         var studio = context.Studios.SingleOrDefault(s => s.StudioName == studioName);
@@ -251,23 +251,23 @@ namespace MyMoviesBrowserLibrary
                     }
                 }
 
-                if (f.Element("postdate") != null)
+                if (info.Element("postdate") != null)
                 {
                     DateTime temp;
-                    if (DateTime.TryParse(f.Element("postdate").Value, out temp))
+                    if (DateTime.TryParse(info.Element("postdate").Value, out temp))
                         mt.PostDate = temp;
                 }
 
-                if (f.Element("releasedate") != null)
+                if (info.Element("releasedate") != null)
                 {
                     DateTime temp;
-                    if (DateTime.TryParse(f.Element("releasedate").Value, out temp))
+                    if (DateTime.TryParse(info.Element("releasedate").Value, out temp))
                         mt.ReleaseDate = temp;
                 }
 
-                if (f.Element("director") != null)
+                if (info.Element("director") != null)
                 {
-                    string directorName = f.Element("director").Value;
+                    string directorName = info.Element("director").Value;
                     if (!String.IsNullOrEmpty(directorName))
                     {
                         var director = context.Persons.SingleOrDefault(p => p.PersonName == directorName);
@@ -285,13 +285,13 @@ namespace MyMoviesBrowserLibrary
                     }
                 }
 
-                if (f.Element("description") != null)
-                    mt.Description = f.Element("description").Value;
+                if (info.Element("description") != null)
+                    mt.Description = info.Element("description").Value;
             }
 
-            if (e.Element("genre") != null)
+            if (movieInfo.Element("genre") != null)
             {
-                foreach (XElement xGenre in e.Element("genre").Descendants("name"))
+                foreach (XElement xGenre in movieInfo.Element("genre").Descendants("name"))
                 {
                     Genre genre = context.Genres.SingleOrDefault(g => g.GenreDesc == xGenre.Value);
                     if (genre == null)
@@ -316,9 +316,9 @@ namespace MyMoviesBrowserLibrary
 
             mt.PosterLocation = Path.Combine(movieDirectory, "folder.jpg");
 
-            if (e.Element("cast") != null)
+            if (movieInfo.Element("cast") != null)
             {
-                foreach (XElement xCast in e.Element("cast").Descendants("name"))
+                foreach (XElement xCast in movieInfo.Element("cast").Descendants("name"))
                 {
                     Person p = context.Persons.SingleOrDefault(g => g.PersonName == xCast.Value);
                     if (p == null)
@@ -330,12 +330,12 @@ namespace MyMoviesBrowserLibrary
                         context.SubmitChanges();
                     }
                     // As with genres, re-importing leaves existing cast links alone.
-                    MovieTrailer_Person movieGenre = mt.MovieTrailer_Persons.SingleOrDefault(m => m.Person == p);
-                    if (movieGenre == null)
+                    MovieTrailer_Person moviePerson = mt.MovieTrailer_Persons.SingleOrDefault(m => m.Person == p);
+                    if (moviePerson == null)
                     {
-                        movieGenre = new MovieTrailer_Person();
-                        mt.MovieTrailer_Persons.Add(movieGenre);
-                        p.MovieTrailer_Persons.Add(movieGenre);
+                        moviePerson = new MovieTrailer_Person();
+                        mt.MovieTrailer_Persons.Add(moviePerson);
+                        p.MovieTrailer_Persons.Add(moviePerson);
                     }
                 }
             }
