@@ -32,7 +32,7 @@ namespace TVManager
 
         void listingsListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            SeriesSelected2();
+            SelectSeries();
         }
 
         void cancelButton_Click(object sender, RoutedEventArgs e)
@@ -45,10 +45,10 @@ namespace TVManager
 
         void selectButton_Click(object sender, RoutedEventArgs e)
         {
-            SeriesSelected2();
+            SelectSeries();
         }
 
-        private void SeriesSelected2()
+        private void SelectSeries()
         {
             Series series = listingsListBox.SelectedItem as Series;
             if (series == null)

@@ -95,10 +95,10 @@ namespace TVManager
                 //if this is the root, we need to find each of the sub folders
                 if (rootCheckBox.IsChecked.HasValue && rootCheckBox.IsChecked.Value == true)
                 {
-                    MyMoviesBrowserDataContext c = bl.GetContext();
+                    MyMoviesBrowserDataContext context = bl.GetContext();
                     // These are the folder locations already stored. A subfolder whose full path
                     // matches one exactly (ordinal, case-sensitive) is skipped.
-                    List<string> series = (from s in c.Series select s.FolderLocation).ToList();
+                    List<string> series = (from s in context.Series select s.FolderLocation).ToList();
                     //first, take everything not already in our db
                     foreach (DirectoryInfo info in folder.GetDirectories())
                     {

@@ -22,13 +22,13 @@ namespace TVManager {
 
                 seasonTitle.Text = String.Format("{0} Season {1}", value.Series.SeriesName, value.SeasonNumber);
                 // Every property change on the season is passed to WatchSeason.
-                value.PropertyChanged += value_PropertyChanged;
+                value.PropertyChanged += season_PropertyChanged;
                 LoadImages();
                 LoadEpisodes();
             }
         }
 
-        void value_PropertyChanged(object sender, PropertyChangedEventArgs e) {
+        void season_PropertyChanged(object sender, PropertyChangedEventArgs e) {
             bl.WatchSeason(Season);
         }
         private TVManagerBusinessLayer bl = new TVManagerBusinessLayer();
@@ -98,10 +98,10 @@ namespace TVManager {
             statusControl.Show();
             statusControl.StatusText = "Retrieving Image";
             // For season 2 this gives "<series folder>\Season 2\folder.jpg".
-            string imageUrl = Path.Combine(Season.Series.FolderLocation, String.Format("Season {0}\\folder.jpg", Season.SeasonNumber));
+            string imagePath = Path.Combine(Season.Series.FolderLocation, String.Format("Season {0}\\folder.jpg", Season.SeasonNumber));
             seasonImage.Source = null;
             // DownloadFileAsync needs the target folder to exist.
-            DirectoryInfo seasonFolderInfo = new DirectoryInfo(Path.GetDirectoryName(imageUrl));
+            DirectoryInfo seasonFolderInfo = new DirectoryInfo(Path.GetDirectoryName(imagePath));
             if (!seasonFolderInfo.Exists) {
                 seasonFolderInfo.Create();
             }
@@ -112,7 +112,7 @@ namespace TVManager {
             // queued like Show above, so it runs after Show resets the bar.
             statusControl.IsIndeterminate = false;
             // The ".tmp" file replaces the existing image only after a download without error.
-            client.DownloadFileAsync(new Uri(bannerUrl), imageUrl + ".tmp", imageUrl);
+            client.DownloadFileAsync(new Uri(bannerUrl), imagePath + ".tmp", imagePath);
         }
 
         void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e) {
@@ -120,14 +120,14 @@ namespace TVManager {
         }
 
         void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e) {
-            string imageUrl = (string)e.UserState;
+            string imagePath = (string)e.UserState;
             ((WebClient)sender).Dispose();
             if (e.Error != null) {
-                File.Delete(imageUrl + ".tmp");
+                File.Delete(imagePath + ".tmp");
                 MessageBox.Show("There was an error downloading image.");
             } else {
-                File.Copy(imageUrl + ".tmp", imageUrl, true);
-                File.Delete(imageUrl + ".tmp");
+                File.Copy(imagePath + ".tmp", imagePath, true);
+                File.Delete(imagePath + ".tmp");
                 LoadImages();
             }
             statusControl.Hide();
