@@ -42,19 +42,16 @@ namespace TrailersDownloader
             {
                 this.currentProgressBar.Value = e.ProgressPercentage;
 
-                double speed = 0;
-                double estSec = 0;
                 // Speed is bytes per second since the current download began. For example,
                 // 5,000,000 bytes in 10 s gives 500,000 B/s, and 15,000,000 bytes left shows
                 // 00:00:30.
                 TimeSpan timeSoFar = DateTime.Now - this.start;
-                speed = e.BytesReceived / timeSoFar.TotalSeconds;
+                double speed = e.BytesReceived / timeSoFar.TotalSeconds;
                 // Before any bytes arrive the speed is 0, so the previous text stays.
                 if (speed > 0)
                 {
-                    estSec = ((e.TotalBytesToReceive - e.BytesReceived) / speed);
-                    timeSoFar = TimeSpan.FromSeconds(estSec);
-                    this.timeLeft.Text = string.Format("{0:00}:{1:00}:{2:00}", timeSoFar.Hours, timeSoFar.Minutes, timeSoFar.Seconds);
+                    TimeSpan remaining = TimeSpan.FromSeconds((e.TotalBytesToReceive - e.BytesReceived) / speed);
+                    this.timeLeft.Text = string.Format("{0:00}:{1:00}:{2:00}", remaining.Hours, remaining.Minutes, remaining.Seconds);
                 }
             }));
         }
